@@ -1,0 +1,8 @@
+namespace Obsalin
+{
+
+    public class MojautoRsUser
+    {
+        public MojautoRsUserData data { get; set; }
+    }
+}
