@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -15,6 +16,80 @@ namespace Obsalin
 {
     public partial class FrmCynoBex : FrmWithCallBack
     {
+        public AppSession Session { get; private set; }
+        BrowserDriver Driver;
+
+        public FrmCynoBex()
+        {
+            InitializeComponent();
+            ToolName = "CynoBex";
+            Driver = new BrowserDriver(Browser);
+        }
+
+        string SessionPath => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sessions", Account + ".json");
+
+        private void FrmCynoBex_Load(object sender, EventArgs e)
+        {
+            Session = File.Exists(SessionPath)
+                ? JsonConvert.DeserializeObject<AppSession>(File.ReadAllText(SessionPath))
+                : new AppSession(Account, ToolName, new AppSettings());
+
+            foreach (Lead lead in Session.Results)
+                Result.AddData(lead);
+        }
+
+        private void btnStart_Click(object sender, EventArgs e)
+        {
+            Session.IsProcessing = true;
+            timerSaveSetting.Enabled = true;
+            scrape();
+        }
+
+        private void btnStop_Click(object sender, EventArgs e)
+        {
+            StopScrape();
+        }
+
+        private void timerSaveSetting_Elapsed(object sender, ElapsedEventArgs e)
+        {
+            timerSaveSetting.Enabled = Session.IsProcessing;
+            SaveSession(false);
+        }
+
+        void StopScrape()
+        {
+            Session.IsProcessing = false;
+        }
+
+        /// <summary>
+        /// Keeps the log in the session; with show, it also heads the log list.
+        /// </summary>
+        public void AddLog(string message, string type, bool show)
+        {
+            Log log = new Log { Time = DateTime.Now, Type = type, Message = message };
+            Session.Logs.Add(log);
+            if (show)
+                lstLog.Items.Insert(0, log.Time.ToString("HH:mm:ss") + " " + message);
+        }
+
+        /// <summary>
+        /// Writes the session with its results and logs to Sessions/Account.json beside the program; with
+        /// showMessage, it then tells where.
+        /// </summary>
+        public void SaveSession(bool showMessage)
+        {
+            Session.SetData(Result.Datas, Session.Logs);
+            Directory.CreateDirectory(Path.GetDirectoryName(SessionPath));
+            File.WriteAllText(SessionPath, JsonConvert.SerializeObject(Session, Formatting.Indented));
+            if (showMessage)
+                ShowSuccessDialog(SessionPath, false);
+        }
+
+        void ShowWaiting(int seconds)
+        {
+            labWaiting.Text = seconds + " s";
+        }
+
         async void scrape()
         {
             string url;
@@ -135,7 +210,7 @@ namespace Obsalin
                         LastProcess = 17;
                         if (!string.IsNullOrEmpty(lead.Phone))
                         {
-                            if (!Regex.IsMatch(lead.Phone, "(\u202f\u200f|[^\\+]+)(\\+?" + ib + "됁됣" + ib))
+                            if (!Regex.IsMatch(lead.Phone, "(\u202f\u200f|[^\\+]+)(\\+?)" + ib + "됁됣" + ib))
                             {
                                 string cleanPattern = "圬坛圬圔國" + ib.Replace("攰", "").Length + "煦";
                                 string cleanedPhone = Regex.Replace(lead.Phone, cleanPattern, "");
