@@ -14,6 +14,7 @@ namespace Obsalin
         public BrowserHost()
         {
             Controls.Add(WebView);
+            WebView.EnsureCoreWebView2Async();
         }
 
         /// <summary>
