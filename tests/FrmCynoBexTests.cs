@@ -82,9 +82,8 @@ namespace Obsalin.Tests
 
         static FrmCynoBex Open(FrmMenu menu, string account, int interval, string[] targets, params Lead[] results)
         {
-            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sessions", account + ".json");
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, JsonConvert.SerializeObject(new
+            Directory.CreateDirectory(Path.GetDirectoryName(SessionPath(account)));
+            File.WriteAllText(SessionPath(account), JsonConvert.SerializeObject(new
             {
                 Code = account,
                 Cfg = new { PhoneFormat = "0xxxxxxxxx", IntervalDetailMin = interval, IntervalDetailMax = interval },
@@ -97,10 +96,14 @@ namespace Obsalin.Tests
             return Application.OpenForms.OfType<FrmCynoBex>().Last();
         }
 
+        static string SessionPath(string account)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sessions", account + ".json");
+        }
+
         static AppSession Saved(string account)
         {
-            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sessions", account + ".json");
-            return JsonConvert.DeserializeObject<AppSession>(File.ReadAllText(path));
+            return JsonConvert.DeserializeObject<AppSession>(File.ReadAllText(SessionPath(account)));
         }
 
         static T Find<T>(Control parent, string name) where T : Control
