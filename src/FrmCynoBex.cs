@@ -104,6 +104,7 @@ namespace Obsalin
                 int total = Session.Targets.Count;
                 this.Invoke(new Action(() =>
                 {
+                    this.Progres.Value = 0;
                     this.Progres.Maximum = total;
                 }));
 
@@ -333,6 +334,7 @@ namespace Obsalin
             catch (Exception ex)
             {
                 AddLog("\uE840" + LastProcess + "-" + ex.Message, "\uE8E4\uE8D3\uE8D3\uE8CE\uE8D3", true);
+                StopScrape();
             }
         }
     }

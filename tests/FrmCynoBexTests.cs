@@ -45,20 +45,24 @@ namespace Obsalin.Tests
         }
 
         [Fact]
-        public void StopLeavesTheTargetsNotYetDoneInTheSession()
+        public void StopLeavesTheTargetsNotYetDoneAndStartGoesOnWithThem()
         {
             using (PageServer server = new PageServer())
             using (FrmMenu menu = new FrmMenu())
             {
-                FrmCynoBex form = Open(menu, "stop", 1, new[] { server.Url("/a"), server.Url("/b"), server.Url("/c") });
+                FrmCynoBex form = Open(menu, "stop", 1, new[] { server.Url("/a"), server.Url("/b"), server.Url("/c"), server.Url("/d") });
                 ResultGrid result = Find<ResultGrid>(form, "Result");
                 Find<Button>(form, "btnStart").PerformClick();
-                PumpUntil(() => result.Datas.Count == 1, 30);
+                PumpUntil(() => result.Datas.Count == 2, 30);
                 Find<Button>(form, "btnStop").PerformClick();
                 PumpUntil(() => false, 3);
 
-                Assert.Single(result.Datas);
-                Assert.Equal(new[] { server.Url("/b"), server.Url("/c") }, Saved("stop").Targets.Select(x => x.Url));
+                Assert.Equal(2, result.Datas.Count);
+                Assert.Equal(new[] { server.Url("/c"), server.Url("/d") }, Saved("stop").Targets.Select(x => x.Url));
+
+                Find<Button>(form, "btnStart").PerformClick();
+                PumpUntil(() => !form.Session.IsProcessing, 30);
+                Assert.Equal(4, result.Datas.Count);
             }
         }
 
