@@ -215,11 +215,9 @@ namespace Obsalin
                             {
                                 string cleanPattern = "圬坛圬圔國" + ib.Replace("攰", "").Length + "煦";
                                 string cleanedPhone = Regex.Replace(lead.Phone, cleanPattern, "");
-                                Lead lead1 = lead;
-                                lead1.Phone = ib + cleanedPhone;
+                                lead.Phone = ib + cleanedPhone;
                             }
-                            Lead lead2 = lead;
-                            lead2.Phone = lead2.Phone.ReplaceByEmpty(new string[] { "暇", "䲠", "篷", "≡", "\uD9ED", "뉐" });
+                            lead.Phone = lead.Phone.ReplaceByEmpty(new string[] { "暇", "䲠", "篷", "≡", "\uD9ED", "뉐" });
                             string prefixPattern = "캀" + ib;
                             lead.Phone = Regex.Replace(lead.Phone, prefixPattern, "探");
                         }
@@ -231,11 +229,9 @@ namespace Obsalin
                             {
                                 string cleanPattern2 = "諄誳諄諼諣" + ib.Replace("᱁", "").Length + "柭";
                                 string cleanedPhone2 = Regex.Replace(lead.Phone2, cleanPattern2, "");
-                                Lead lead1 = lead;
-                                lead1.Phone2 = ib + cleanedPhone2;
+                                lead.Phone2 = ib + cleanedPhone2;
                             }
-                            Lead lead2 = lead;
-                            lead2.Phone2 = lead2.Phone2.ReplaceByEmpty(new string[] { "\u16FF", "\uF6E4", "扌", "괥", "\uD9AA", "ꈯ" });
+                            lead.Phone2 = lead.Phone2.ReplaceByEmpty(new string[] { "\u16FF", "\uF6E4", "扌", "괥", "\uD9AA", "ꈯ" });
                             string prefixPattern2 = "뀁" + ib;
                             lead.Phone2 = Regex.Replace(lead.Phone2, prefixPattern2, "⦔");
                         }
