@@ -206,33 +206,33 @@ namespace Obsalin
 
                         LastProcess = 16;
                         string phoneFormat = Session.Cfg.PhoneFormat;
-                        string ib = StringHelper.GetBetween(phoneFormat, "쥖", "鹿");
+                        string phonePrefix = StringHelper.GetBetween(phoneFormat, "쥖", "鹿");
 
                         LastProcess = 17;
                         if (!string.IsNullOrEmpty(lead.Phone))
                         {
-                            if (!Regex.IsMatch(lead.Phone, "(\u202f\u200f|[^\\+]+)(\\+?)" + ib + "됁됣" + ib))
+                            if (!Regex.IsMatch(lead.Phone, "(\u202f\u200f|[^\\+]+)(\\+?)" + phonePrefix + "됁됣" + phonePrefix))
                             {
-                                string cleanPattern = "圬坛圬圔國" + ib.Replace("攰", "").Length + "煦";
+                                string cleanPattern = "圬坛圬圔國" + phonePrefix.Replace("攰", "").Length + "煦";
                                 string cleanedPhone = Regex.Replace(lead.Phone, cleanPattern, "");
-                                lead.Phone = ib + cleanedPhone;
+                                lead.Phone = phonePrefix + cleanedPhone;
                             }
                             lead.Phone = lead.Phone.ReplaceByEmpty(new string[] { "暇", "䲠", "篷", "≡", "\uD9ED", "뉐" });
-                            string prefixPattern = "캀" + ib;
+                            string prefixPattern = "캀" + phonePrefix;
                             lead.Phone = Regex.Replace(lead.Phone, prefixPattern, "探");
                         }
 
                         LastProcess = 18;
                         if (!string.IsNullOrEmpty(lead.Phone2))
                         {
-                            if (!Regex.IsMatch(lead.Phone2, "␝⑳\u243F␟⑨" + ib + "〉〫" + ib))
+                            if (!Regex.IsMatch(lead.Phone2, "␝⑳\u243F␟⑨" + phonePrefix + "〉〫" + phonePrefix))
                             {
-                                string cleanPattern2 = "諄誳諄諼諣" + ib.Replace("᱁", "").Length + "柭";
+                                string cleanPattern2 = "諄誳諄諼諣" + phonePrefix.Replace("᱁", "").Length + "柭";
                                 string cleanedPhone2 = Regex.Replace(lead.Phone2, cleanPattern2, "");
-                                lead.Phone2 = ib + cleanedPhone2;
+                                lead.Phone2 = phonePrefix + cleanedPhone2;
                             }
                             lead.Phone2 = lead.Phone2.ReplaceByEmpty(new string[] { "\u16FF", "\uF6E4", "扌", "괥", "\uD9AA", "ꈯ" });
-                            string prefixPattern2 = "뀁" + ib;
+                            string prefixPattern2 = "뀁" + phonePrefix;
                             lead.Phone2 = Regex.Replace(lead.Phone2, prefixPattern2, "⦔");
                         }
 
